@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+using Semester_Project.Models;
+
+namespace Semester_Project.Controllers
+{
+    public class AdminResearchController : Controller
+    {
+        private IResearch ir;
+        private int i;
+
+        public AdminResearchController(IResearch r) {
+            ir = r;
+        }
+
+
+        public ActionResult AResearch()
+        {
+            List<Research> list = ir.getallResearch();
+            return View(list);
+        }
+        public ActionResult AddResearch()
+        {                           
+            return View();
+        }
+        [HttpPost]
+        public ActionResult Add(Research r)
+        {
+            HttpPostedFileBase file = Request.Files[0];
+
+            string path = "~/Files/" + Path.GetFileName(file.FileName);
+
+            r.Paper = path;
+            file.SaveAs(Server.MapPath(path));
+            if (ModelState.IsValid)
+            {
+            ir.addResearch(r);
+            }
+            return Redirect("~/AdminResearch/AddResearch");
+        }
+        public ActionResult UpdateResearch(int id1)
+        {
+            Research existresearch = new Research();
+            existresearch = ir.searchResearch(id1);
+            i = id1;
+            return View(existresearch);
+        }
+        [HttpPost]
+        public ActionResult Update (Research r2)
+        {
+            ir.updateResearch(r2);
+            return Redirect("~/AdminResearch/AResearch");
+        }
+
+        public ActionResult Delete(int id1)
+        {
+            ir.deleteResearch(id1);
+            return Redirect("~/AdminResearch/AResearch");
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Semester_Project.Models
+{
+    public interface IAdmin
+    {
+        bool searchUsername(string un);
+        void addAdmin(Admin a);
+        
+    }
+}
