@@ -17,8 +17,9 @@ namespace Semester_Project.Models
     {
         public List<NewsFeed> searchNewsFeed(string title)
         {
-
-            return null;
+            DatabaseEntities3 db = new DatabaseEntities3();
+            List<NewsFeed> l = db.NewsFeeds.Where(q => q.Title.Contains(title)).ToList();
+            return l;
         }
 
         public NewsFeed searchNewsFeed(int id)

@@ -45,7 +45,9 @@ namespace Semester_Project.Models
     {
         public List<Person> searchPerson(string name) {
 
-            return null;
+            DatabaseEntities3 db = new DatabaseEntities3();
+            List<Person> l = db.People.Where(q => q.Name.Contains(name)).ToList();
+            return l;
         }
 
         public Person searchPerson(int id)

@@ -33,12 +33,13 @@ namespace Semester_Project.Models
     {
         public void insertProject(Project p)
         {
-
+            addProject(p);
         }
         public List<Project> searchProject(string title)
         {
-
-            return null;
+            DatabaseEntities3 db = new DatabaseEntities3();
+            List<Project> l = db.Projects.Where(q => q.Title.Contains(title)).ToList();
+            return l;
         }
 
         public Project searchProject(int id)
@@ -78,6 +79,7 @@ namespace Semester_Project.Models
             p1.People = p.People;
             p1.Summery = p.Summery;
             p1.Title = p.Title;
+            p1.Details = p.Details;
             db.SaveChanges();
         }
     }

@@ -24,7 +24,8 @@ namespace Semester_Project.Models
         public List<Research> searchResearch(string title)
         {
             DatabaseEntities3 db = new DatabaseEntities3();
-            return null;
+            List<Research> l = db.Researches.Where(q => q.Title.Contains(title)).ToList();
+            return l;
         }
 
         public Research searchResearch(int id)

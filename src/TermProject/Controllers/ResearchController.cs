@@ -13,7 +13,7 @@ namespace TermProject.Controllers
 
         public ActionResult Research()
         {
-            return View();
+            return View(ir.getallResearch());
         }
     }
 }

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Semester_Project.MvcApplication" Language="C#" %>
