@@ -1,7 +1,6 @@
-// Stand-in for Ninject, which is not served here: a small kernel with only the members that
-// App_Start/NinjectWebCommon.cs and the other stand-ins call. Bind<T>().To<TImpl>() or ToMethod(...)
-// registers a binding; a concrete class that has no binding is built from its widest constructor
-// whose parameters the kernel can build; anything else answers null.
+// Stand-in for Ninject, which is not served here: a small kernel with the members that App_Start/NinjectWebCommon.cs
+// and the other stand-ins call. A binding is made by Bind<T>().To<TImplementation>() or ToMethod(...); a class with
+// no binding is built from its widest constructor whose parameters the kernel can build; anything else answers null.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,17 +12,33 @@ namespace Ninject
         IKernel Kernel { get; }
     }
 
-    public interface IBindingToSyntax<T>
-    {
-        void To<TImplementation>() where TImplementation : T;
-        void ToMethod(Func<IContext, T> method);
-    }
-
     public interface IKernel : IDisposable
     {
-        IBindingToSyntax<T> Bind<T>();
+        BindingSyntax<T> Bind<T>();
         object TryGet(Type service);
         IEnumerable<object> GetAll(Type service);
+    }
+
+    public class BindingSyntax<T>
+    {
+        private readonly List<Func<object>> targets;
+        private readonly StandardKernel kernel;
+
+        internal BindingSyntax(StandardKernel kernel, List<Func<object>> targets)
+        {
+            this.kernel = kernel;
+            this.targets = targets;
+        }
+
+        public void To<TImplementation>() where TImplementation : T
+        {
+            targets.Add(() => kernel.Build(typeof(TImplementation)));
+        }
+
+        public void ToMethod(Func<IContext, T> method)
+        {
+            targets.Add(() => method(kernel));
+        }
     }
 
     public class StandardKernel : IKernel, IContext
@@ -32,25 +47,21 @@ namespace Ninject
 
         public IKernel Kernel { get { return this; } }
 
-        public IBindingToSyntax<T> Bind<T>()
+        public BindingSyntax<T> Bind<T>()
         {
-            return new Binding<T>(this);
+            if (!bindings.ContainsKey(typeof(T)))
+                bindings[typeof(T)] = new List<Func<object>>();
+            return new BindingSyntax<T>(this, bindings[typeof(T)]);
         }
 
         public object TryGet(Type service)
         {
-            List<Func<object>> found;
-            if (bindings.TryGetValue(service, out found))
-                return found[0]();
-            return Build(service);
+            return bindings.ContainsKey(service) ? bindings[service][0]() : Build(service);
         }
 
         public IEnumerable<object> GetAll(Type service)
         {
-            List<Func<object>> found;
-            if (bindings.TryGetValue(service, out found))
-                return found.Select(f => f()).ToList();
-            return new object[0];
+            return bindings.ContainsKey(service) ? bindings[service].Select(f => f()).ToList() : new List<object>();
         }
 
         public void Dispose()
@@ -58,7 +69,7 @@ namespace Ninject
             bindings.Clear();
         }
 
-        private object Build(Type type)
+        internal object Build(Type type)
         {
             if (!type.IsClass || type.IsAbstract || type.ContainsGenericParameters || type == typeof(string))
                 return null;
@@ -69,34 +80,6 @@ namespace Ninject
                     return constructor.Invoke(arguments);
             }
             return null;
-        }
-
-        private class Binding<T> : IBindingToSyntax<T>
-        {
-            private readonly StandardKernel kernel;
-
-            public Binding(StandardKernel kernel)
-            {
-                this.kernel = kernel;
-            }
-
-            public void To<TImplementation>() where TImplementation : T
-            {
-                Add(() => kernel.Build(typeof(TImplementation)));
-            }
-
-            public void ToMethod(Func<IContext, T> method)
-            {
-                Add(() => method(kernel));
-            }
-
-            private void Add(Func<object> create)
-            {
-                List<Func<object>> list;
-                if (!kernel.bindings.TryGetValue(typeof(T), out list))
-                    kernel.bindings[typeof(T)] = list = new List<Func<object>>();
-                list.Add(create);
-            }
         }
     }
 }

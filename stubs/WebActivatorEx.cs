@@ -1,38 +1,27 @@
-// Stand-in for WebActivatorEx, which is not served here: ASP.NET runs ActivationManager.Run before the
-// application starts; it runs each method named by a WebActivatorEx.PreApplicationStartMethod attribute
-// of this assembly, and those named by ApplicationShutdownMethod when the application domain unloads.
+// Stand-in for WebActivatorEx, which is not served here: ASP.NET runs ActivationManager.Run before the application
+// starts; it runs the methods named by this assembly's PreApplicationStartMethod attributes, and those named by
+// ApplicationShutdownMethod when the application domain unloads.
 using System;
+using System.Linq;
 using System.Reflection;
 
 [assembly: System.Web.PreApplicationStartMethod(typeof(WebActivatorEx.ActivationManager), "Run")]
 
 namespace WebActivatorEx
 {
-    public abstract class ActivationMethodAttribute : Attribute
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public class PreApplicationStartMethodAttribute : Attribute
     {
-        private readonly Type type;
-        private readonly string methodName;
-
-        protected ActivationMethodAttribute(Type type, string methodName)
+        public PreApplicationStartMethodAttribute(Type type, string methodName)
         {
-            this.type = type;
-            this.methodName = methodName;
+            Method = type.GetMethod(methodName, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
         }
 
-        public void InvokeMethod()
-        {
-            type.GetMethod(methodName, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, null);
-        }
+        public MethodInfo Method { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class PreApplicationStartMethodAttribute : ActivationMethodAttribute
-    {
-        public PreApplicationStartMethodAttribute(Type type, string methodName) : base(type, methodName) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class ApplicationShutdownMethodAttribute : ActivationMethodAttribute
+    public sealed class ApplicationShutdownMethodAttribute : PreApplicationStartMethodAttribute
     {
         public ApplicationShutdownMethodAttribute(Type type, string methodName) : base(type, methodName) { }
     }
@@ -41,13 +30,13 @@ namespace WebActivatorEx
     {
         public static void Run()
         {
-            Assembly assembly = typeof(ActivationManager).Assembly;
-            foreach (var start in assembly.GetCustomAttributes<PreApplicationStartMethodAttribute>())
-                start.InvokeMethod();
+            var attributes = typeof(ActivationManager).Assembly.GetCustomAttributes<PreApplicationStartMethodAttribute>().ToList();
+            foreach (var start in attributes.Where(a => !(a is ApplicationShutdownMethodAttribute)))
+                start.Method.Invoke(null, null);
             AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
             {
-                foreach (var stop in assembly.GetCustomAttributes<ApplicationShutdownMethodAttribute>())
-                    stop.InvokeMethod();
+                foreach (var stop in attributes.OfType<ApplicationShutdownMethodAttribute>())
+                    stop.Method.Invoke(null, null);
             };
         }
     }
