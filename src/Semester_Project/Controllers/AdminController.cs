@@ -44,8 +44,7 @@ namespace Semester_Project.Controllers
         public JsonResult checkUser()
         {
             String Username = Request["Username"];
-            bool check =false;
-            check = ia.searchUsername(Username);
+            bool check = ia.searchUsername(Username);
              
             return Json(check, JsonRequestBehavior.AllowGet);
         }

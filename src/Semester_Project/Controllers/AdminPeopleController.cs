@@ -38,8 +38,7 @@ namespace Semester_Project.Controllers
         }
         public ActionResult UpdatePerson(int id1)
         {
-            Person existperson = new Person();
-            existperson = p.searchPerson(id1);
+            Person existperson = p.searchPerson(id1);
             i = id1;
             return View(existperson);
         }

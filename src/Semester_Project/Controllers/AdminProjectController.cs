@@ -33,8 +33,7 @@ namespace Semester_Project.Controllers
         }
         public ActionResult UpdateProject(int id1)
         {
-            Project existproject = new Project();
-            existproject = pi.searchProject(id1);
+            Project existproject = pi.searchProject(id1);
             i = id1;
             return View(existproject);
         }

@@ -42,8 +42,7 @@ namespace Semester_Project.Controllers
         }
         public ActionResult UpdateResearch(int id1)
         {
-            Research existresearch = new Research();
-            existresearch = ir.searchResearch(id1);
+            Research existresearch = ir.searchResearch(id1);
             i = id1;
             return View(existresearch);
         }

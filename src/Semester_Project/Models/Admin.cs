@@ -46,8 +46,7 @@ namespace Semester_Project.Models
        
        public bool searchUsername(string un)
        {
-           Admin a = null;
-           a= db.Admins.Where(x => x.Username == un).SingleOrDefault();
+           Admin a = db.Admins.Where(x => x.Username == un).SingleOrDefault();
            if (a != null)
            {
                return (true);

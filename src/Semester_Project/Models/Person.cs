@@ -83,9 +83,7 @@ namespace Semester_Project.Models
         public void updatePerson(Person p)
         {
             DatabaseEntities3 db = new DatabaseEntities3();
-            Person p1 = null;
-            int i = p.Id;
-            p1 = db.People.FirstOrDefault(q => q.Id == i);
+            Person p1 = db.People.FirstOrDefault(q => q.Id == p.Id);
             if(p1!=null)
             {
                 p1.JobTitle = p.JobTitle;

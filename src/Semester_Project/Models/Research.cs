@@ -54,8 +54,7 @@ namespace Semester_Project.Models
         public List<Research> getallResearch()
         {
             DatabaseEntities3 db = new DatabaseEntities3();
-            List<Research> l = null;
-            l = db.Researches.ToList();
+            List<Research> l = db.Researches.ToList();
             return l;
         }
 
