@@ -10,7 +10,6 @@ namespace Semester_Project.Controllers
     public class AdminPeopleController : Controller
     {
         private IPerson p;
-        private int i;
 
         public AdminPeopleController(IPerson ip) {
             p = ip;
@@ -39,7 +38,6 @@ namespace Semester_Project.Controllers
         public ActionResult UpdatePerson(int id1)
         {
             Person existperson = p.searchPerson(id1);
-            i = id1;
             return View(existperson);
         }
         [HttpPost]

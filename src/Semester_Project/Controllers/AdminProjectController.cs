@@ -8,7 +8,6 @@ namespace Semester_Project.Controllers
     public class AdminProjectController : Controller
     {
         private IProject pi;
-        private int i;
 
         public AdminProjectController(IProject p) {
             pi = p;
@@ -34,7 +33,6 @@ namespace Semester_Project.Controllers
         public ActionResult UpdateProject(int id1)
         {
             Project existproject = pi.searchProject(id1);
-            i = id1;
             return View(existproject);
         }
         [HttpPost]

@@ -9,7 +9,6 @@ namespace Semester_Project.Controllers
     public class AdminResearchController : Controller
     {
         private IResearch ir;
-        private int i;
 
         public AdminResearchController(IResearch r) {
             ir = r;
@@ -43,7 +42,6 @@ namespace Semester_Project.Controllers
         public ActionResult UpdateResearch(int id1)
         {
             Research existresearch = ir.searchResearch(id1);
-            i = id1;
             return View(existresearch);
         }
         [HttpPost]
