@@ -1,6 +1,4 @@
-// Stand-in for Ninject.Web.Common and its MVC joint (Ninject.Web.Mvc), which are not served here:
-// the Bootstrapper keeps one kernel for the application and hands MVC's DependencyResolver to it,
-// so controllers get their constructor arguments from the kernel's bindings.
+// Stand-in for Ninject.Web.Common and Ninject.Web.Mvc, which are not served here: MVC's DependencyResolver asks the kernel.
 using System;
 using System.Web;
 using System.Web.Mvc;
@@ -27,7 +25,7 @@ namespace Ninject.Web.Common
         }
     }
 
-    // Starts, for each HttpApplication, the IHttpModules bound in the kernel.
+    // Starts the IHttpModules bound in the kernel.
     public class NinjectHttpModule : IHttpModule
     {
         public void Init(HttpApplication context)
@@ -39,7 +37,7 @@ namespace Ninject.Web.Common
         public void Dispose() { }
     }
 
-    // Nothing here is scoped to a request, so there is nothing to release at its end.
+    // Nothing is scoped to a request.
     public class OnePerRequestHttpModule : IHttpModule
     {
         public void Init(HttpApplication context) { }
@@ -47,7 +45,7 @@ namespace Ninject.Web.Common
         public void Dispose() { }
     }
 
-    // The application class takes no injected members, so there is nothing to inject into it.
+    // Nothing is injected into the application class.
     public class HttpApplicationInitializationHttpModule : IHttpModule
     {
         public void Init(HttpApplication context) { }

@@ -1,6 +1,4 @@
-// Stand-in for Ninject, which is not served here: a small kernel with the members that App_Start/NinjectWebCommon.cs
-// and the other stand-ins call. A binding is made by Bind<T>().To<TImplementation>() or ToMethod(...); a class with
-// no binding is built from its widest constructor whose parameters the kernel can build; anything else answers null.
+// Stand-in for Ninject, which is not served here: a small kernel with the members that are called.
 using System;
 using System.Collections.Generic;
 using System.Linq;

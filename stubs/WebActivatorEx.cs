@@ -1,6 +1,4 @@
-// Stand-in for WebActivatorEx, which is not served here: ASP.NET runs ActivationManager.Run before the application
-// starts; it runs the methods named by this assembly's PreApplicationStartMethod attributes, and those named by
-// ApplicationShutdownMethod when the application domain unloads.
+// Stand-in for WebActivatorEx, which is not served here: runs this assembly's start methods first and its shutdown methods at unload.
 using System;
 using System.Linq;
 using System.Reflection;

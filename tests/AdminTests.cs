@@ -1,3 +1,7 @@
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Semester_Project.Models;
 using Xunit;
 
 namespace Tests
@@ -18,6 +22,8 @@ namespace Tests
             Assert.Contains("name=\"user\"", site.Get("/Admin/Home"));
             Assert.Equal("/AdminControlPanel/Panel", site.Post("/Admin/Validate", null, "user", "ADMIN_USERNAME_PLACEHOLDER", "password", "ADMIN_PASSWORD_PLACEHOLDER"));
             Assert.Equal("/Admin/Home", site.Post("/Admin/Validate", null, "user", "ADMIN_USERNAME_PLACEHOLDER", "password", "wrong"));
+            foreach (var page in new[] { "AdminControlPanel/Panel", "AdminPeople/APeople", "AdminProject/AProject", "AdminResearch/AResearch", "Admin/Signup" })
+                Assert.Contains("name=\"user\"", new WebClient().DownloadString(site.Address + page));
         }
 
         [Fact]
@@ -25,9 +31,11 @@ namespace Tests
         {
             string user = Site.Unique("user");
             Assert.Contains("checkUser", site.Get("/Admin/Signup"));
+            Assert.Equal("/Admin/Signup", site.Post("/Admin/Sign", null, "Username", user));
             Assert.Equal("false", site.Get("/Admin/checkUser?Username=" + user));
             Assert.Equal("/AdminControlPanel/Panel", site.Post("/Admin/Sign", null, "Username", user, "Password", "secret", "EmailAddress", "a@example.org", "FirstName", "Ada", "LastName", "Lovelace", "PhoneNo", "123"));
             Assert.Equal("true", site.Get("/Admin/checkUser?Username=" + user));
+            Assert.NotEqual("secret", new DatabaseEntities3().Admins.Single(a => a.Username == user).Password);
         }
 
         [Fact]
@@ -75,13 +83,16 @@ namespace Tests
         public void ResearchPapersAreUploadedServedEditedAndDeleted()
         {
             string title = Site.Unique("Research");
-            site.Post("/AdminResearch/Add", title + ".txt", "Title", title, "Summery", "Summery", "Details", "Details");
+            site.Post("/AdminResearch/Add", "paper.pdf", "Title", title, "Summery", "Summery", "Details", "Details");
+            site.Post("/AdminResearch/Add", "paper.exe", "Title", title + "exe", "Summery", "Summery", "Details", "Details");
             string list = site.Get("/AdminResearch/AResearch");
-            Assert.Contains("href=\"/Files/" + title + ".txt\"", list);
-            Assert.Equal("the paper", site.Get("/Files/" + title + ".txt"));
+            string paper = Regex.Match(list, title + "</td>.*?href=\"(.*?)\"", RegexOptions.Singleline).Groups[1].Value;
+            Assert.NotEqual("/Files/paper.pdf", paper);
+            Assert.Equal("the paper", site.Get(paper));
+            Assert.DoesNotContain(title + "exe", list);
             string id = Site.IdIn(list, title);
-            site.Post("/AdminResearch/Update", null, "Id", id, "Title", title, "Summery", "Summery 2", "Details", "Details 2");
-            Assert.Contains(title + "</td><td>Summery 2</td><td>Details 2</td>", site.Get("/AdminResearch/AResearch"));
+            site.Post("/AdminResearch/Update", null, "Id", id, "Title", title, "Summery", "Summery 2", "Details", "Details 2", "Paper", "~/Files/new.pdf");
+            Assert.Matches(title + "</td><td>Summery 2</td><td>Details 2</td>\\s*<td>\\s*<a href=\"/Files/new.pdf\"", site.Get("/AdminResearch/AResearch"));
             site.Get("/AdminResearch/Delete?id1=" + id);
             Assert.DoesNotContain(title, site.Get("/AdminResearch/AResearch"));
         }

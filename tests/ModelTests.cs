@@ -5,7 +5,6 @@ using Xunit;
 
 namespace Tests
 {
-    // The repositories' calls that no page uses, against the site's database.
     [Collection("site")]
     public class ModelTests
     {

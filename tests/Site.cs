@@ -10,10 +10,11 @@ using Xunit;
 
 namespace Tests
 {
-    // Serves the site with ./start on a free port while the "site" collection runs; in-process repositories open its database.
+    // Serves the site with ./start on a free port while the "site" collection runs.
     public class Site : IDisposable
     {
         private readonly Process start;
+        public readonly string Address;
         private readonly HttpClient client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
 
         public Site()
@@ -29,10 +30,12 @@ namespace Tests
             info.EnvironmentVariables["PORT"] = port.ToString();
             start = Process.Start(info);
             AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(root, "src", "Semester_Project", "App_Data"));
-            client.BaseAddress = new Uri("http://127.0.0.1:" + port);
+            Address = "http://127.0.0.1:" + port + "/";
+            client.BaseAddress = new Uri(Address);
             client.Timeout = TimeSpan.FromMinutes(3);
             for (int i = 0; i < 300; i++, Thread.Sleep(1000))
                 try { if (Send("/").IsSuccessStatusCode) break; } catch (AggregateException) { }
+            Post("/Admin/Validate", null, "user", "ADMIN_USERNAME_PLACEHOLDER", "password", "ADMIN_PASSWORD_PLACEHOLDER");
         }
 
         public static string Unique(string prefix)
@@ -50,7 +53,7 @@ namespace Tests
             return Send(path).Content.ReadAsStringAsync().Result;
         }
 
-        // Posts a multipart form of name, value pairs, with fileName's text as its file when given; answers where it redirects to.
+        // Posts a multipart form; answers where it redirects to.
         public string Post(string path, string fileName, params string[] fields)
         {
             var form = new MultipartFormDataContent();
@@ -61,7 +64,7 @@ namespace Tests
             return Send(path, form).Headers.Location.OriginalString;
         }
 
-        // The id in the edit link of the list's row that holds text.
+        // The id in the edit link of text's row.
         public static string IdIn(string list, string text)
         {
             return Regex.Match(list, Regex.Escape(text) + "</td>.*?id1=(\\d+)", RegexOptions.Singleline).Groups[1].Value;

@@ -1,4 +1,4 @@
--- The database of DatabaseEntities3 (Models/Model.ssdl): ./start creates App_Data/Database.sqlite from it.
+-- ./start creates App_Data/Database.sqlite from this.
 CREATE TABLE NewsFeed (
   Id INTEGER PRIMARY KEY AUTOINCREMENT,
   Title nvarchar,

@@ -3,6 +3,7 @@ using System.Web.Mvc;
 
 namespace Semester_Project.Controllers
 {
+    [Authorize]
     public class AdminControlPanelController : Controller
     {
         //

@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
+using System.Web.Security;
 using Semester_Project.Models;
 
 namespace Semester_Project.Controllers
@@ -26,16 +27,23 @@ namespace Semester_Project.Controllers
             string password= Request["password"];
             if(username == "ADMIN_USERNAME_PLACEHOLDER" && password=="ADMIN_PASSWORD_PLACEHOLDER")
             {
+                FormsAuthentication.SetAuthCookie(username, false);
                 return Redirect("~/AdminControlPanel/Panel");
             }
             return Redirect("~/Admin/Home");
 
         }
+        [Authorize]
         public ActionResult Signup()
         {
             return View();
         }
+        [Authorize]
         public ActionResult Sign(Admin a) {
+            if (!ModelState.IsValid)
+            {
+                return Redirect("~/Admin/Signup");
+            }
             ia.addAdmin(a);
             return Redirect("~/AdminControlPanel/Panel");
         }

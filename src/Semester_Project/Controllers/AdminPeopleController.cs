@@ -7,6 +7,7 @@ using Semester_Project.Models;
 
 namespace Semester_Project.Controllers
 {
+    [Authorize]
     public class AdminPeopleController : Controller
     {
         private IPerson p;
@@ -43,7 +44,10 @@ namespace Semester_Project.Controllers
         [HttpPost]
         public ActionResult Update (Person p2)
         {
+            if (ModelState.IsValid)
+            {
             p.updatePerson(p2);
+            }
             return Redirect("~/AdminPeople/APeople");
         }
 

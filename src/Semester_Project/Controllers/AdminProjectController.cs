@@ -5,6 +5,7 @@ using Semester_Project.Models;
 
 namespace Semester_Project.Controllers
 {
+    [Authorize]
     public class AdminProjectController : Controller
     {
         private IProject pi;
@@ -27,7 +28,10 @@ namespace Semester_Project.Controllers
         public ActionResult Add(Project p1)
         {
 
+            if (ModelState.IsValid)
+            {
             pi.addProject(p1);
+            }
             return Redirect("~/AdminProject/AProject");
         }
         public ActionResult UpdateProject(int id1)
@@ -38,7 +42,10 @@ namespace Semester_Project.Controllers
         [HttpPost]
         public ActionResult Update (Project p2)
         {
+            if (ModelState.IsValid)
+            {
             pi.updateProject(p2);
+            }
             return Redirect("~/AdminProject/AProject");
         }
 

@@ -1,11 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Semester_Project.Models;
 
 namespace Semester_Project.Controllers
 {
+    [Authorize]
     public class AdminResearchController : Controller
     {
         private IResearch ir;
@@ -29,7 +32,12 @@ namespace Semester_Project.Controllers
         {
             HttpPostedFileBase file = Request.Files[0];
 
-            string path = "~/Files/" + Path.GetFileName(file.FileName);
+            string extension = Path.GetExtension(file.FileName).ToLowerInvariant();
+            if (!new[] { ".pdf", ".doc", ".docx" }.Contains(extension))
+            {
+                return Redirect("~/AdminResearch/AddResearch");
+            }
+            string path = "~/Files/" + Guid.NewGuid() + extension;
 
             r.Paper = path;
             file.SaveAs(Server.MapPath(path));

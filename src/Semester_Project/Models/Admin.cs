@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Web;
+using System.Security.Cryptography;
 using System.ComponentModel.DataAnnotations;
 
 namespace Semester_Project.Models
@@ -46,7 +47,7 @@ namespace Semester_Project.Models
        
        public bool searchUsername(string un)
        {
-           Admin a = db.Admins.Where(x => x.Username == un).SingleOrDefault();
+           Admin a = db.Admins.Where(x => x.Username == un).FirstOrDefault();
            if (a != null)
            {
                return (true);
@@ -58,6 +59,8 @@ namespace Semester_Project.Models
        }
        public void addAdmin(Admin a)
        {
+           var hash = new Rfc2898DeriveBytes(a.Password, 16, 100000, HashAlgorithmName.SHA256);
+           a.Password = Convert.ToBase64String(hash.Salt.Concat(hash.GetBytes(16)).ToArray());
            db.Admins.Add(a);
            db.SaveChanges();
        }

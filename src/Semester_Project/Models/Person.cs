@@ -62,8 +62,11 @@ namespace Semester_Project.Models
         {
             DatabaseEntities3 db = new DatabaseEntities3();
             Person p = db.People.Find(id);
-            db.People.Remove(p);
-            db.SaveChanges();
+            if (p != null)
+            {
+                db.People.Remove(p);
+                db.SaveChanges();
+            }
         }
 
         public void addPerson(Person p)

@@ -53,8 +53,11 @@ namespace Semester_Project.Models
         {
             DatabaseEntities3 db = new DatabaseEntities3();
             Project p = db.Projects.Find(id);
-            db.Projects.Remove(p);
-            db.SaveChanges();
+            if (p != null)
+            {
+                db.Projects.Remove(p);
+                db.SaveChanges();
+            }
         }
 
         public void addProject(Project p)

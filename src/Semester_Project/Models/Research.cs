@@ -39,8 +39,11 @@ namespace Semester_Project.Models
         {
             DatabaseEntities3 db = new DatabaseEntities3();
             Research r = db.Researches.Find(id);
-            db.Researches.Remove(r);
-            db.SaveChanges();
+            if (r != null)
+            {
+                db.Researches.Remove(r);
+                db.SaveChanges();
+            }
         }
 
         public void addResearch(Research r)
@@ -68,6 +71,7 @@ namespace Semester_Project.Models
             r1.Summery = r.Summery;
             r1.Title = r.Title;
             r1.Details = r.Details;
+            r1.Paper = r.Paper;
             db.SaveChanges();
         }
 
